@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace DefaultNamespace.Animations
+{
+    public class ShakeTween: MonoBehaviour
+    {
+    }
+}

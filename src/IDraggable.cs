@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public interface IDraggable
+{
+    void OnDragStart();
+    void OnDrag(Vector2 position);
+    void OnDragEnd();
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public interface IInteractable
+{
+    bool CanInteract { get; }
+    int Priority { get; }
+    void Interact();
+}

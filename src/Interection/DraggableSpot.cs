@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Interection
+{
+    public class DraggableSpot : MonoBehaviour
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Puzzles.Rooms
+{
+    public class BachelorRoom : RoomBase
+    {
+        public override RoomState RoomState => global::RoomState.BachelorRoom;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Puzzles.Rooms
+{
+    public class TeenRoom : RoomBase
+    {
+        public override RoomState RoomState => global::RoomState.TeenHoodRoom;
+    }
+}
