@@ -5,7 +5,7 @@ public class InventorySpot : MonoBehaviour
     public InventoryItemDraggable currentItem;
     public ItemDraggable currentDraggableItem;
 
-    public bool IsEmpty() => currentDraggableItem == null;
+    public bool IsEmpty() => currentDraggableItem == null && currentItem == null;
 
     public void AssignItem(InventoryItemDraggable item)
     {
