@@ -241,7 +241,7 @@ namespace UnityEngine
 
     public static class Random
     {
-        internal static readonly System.Random source = new System.Random();
+        static readonly System.Random source = new System.Random();
         public static float Range(float min, float max) => min + (float)source.NextDouble() * (max - min);
     }
 
