@@ -124,7 +124,13 @@ public class JobTests : GameTest
     [Fact]
     public void J8_A_pickup_goes_to_the_inventory_and_is_used_on_its_spot()
     {
+        for (int i = 0; i < 4; i++)
+            Get<InventorySpot>("Spot" + i).AssignItem(Get<InventoryItemDraggable>("Marble"));
         TakeBattery();
+        Assert.True(this["Battery"].activeSelf);
+        for (int i = 0; i < 4; i++)
+            Get<InventorySpot>("Spot" + i).Clear();
+        Click("Battery");
         Assert.False(this["Battery"].activeSelf);
         Assert.True(this["BatteryItem"].activeSelf);
         Near(At("Spot0"), At("BatteryItem"));
@@ -137,6 +143,7 @@ public class JobTests : GameTest
         Drag("BatteryItem", At("BatterySlot"));
         Assert.Contains("Item spot executed", Log());
         Assert.False(this["BatteryItem"].activeSelf);
+        Assert.True(Get<InventorySpot>("Spot0").IsEmpty());
     }
 
     [Fact]

@@ -16,8 +16,6 @@ public class InventoryItemInteractable : MonoBehaviour,IInteractable
 
     public void Interact()
     {
-        gameObject.SetActive(false);
-
         InventorySpot spot = InventoryManager.Instance.GetFirstEmptySpot();
 
         if (spot == null)
@@ -25,6 +23,8 @@ public class InventoryItemInteractable : MonoBehaviour,IInteractable
             Debug.LogWarning("No empty inventory spot available!");
             return;
         }
+
+        gameObject.SetActive(false);
 
         inventoryItemPrefab.transform.SetParent(spot.transform);
         inventoryItemPrefab.transform.position = spot.transform.position;

@@ -67,6 +67,8 @@ public class ItemDraggable : DraggableBase
 
         if (canSnap && itemDropSpot != null)
         {
+            GetComponentInParent<InventorySpot>()?.Clear();
+
             if (disableOnSnapToSlot)
                 gameObject.SetActive(false);
 
