@@ -8,7 +8,7 @@ public class SharedObjectManager : MonoBehaviour
     {
         foreach (SharedObjectsDraggable sharedObject in sharedObjects)
         {
-            sharedObject.ForceRegiser();
+            sharedObject.ForceRegister();
         }
     }
 }

@@ -5,7 +5,7 @@ public class SharedObjectsDraggable : DraggableBase
 {
     public string groupID;
 
-    public void ForceRegiser() { Register(); }
+    public void ForceRegister() { Register(); }
 
     void Register()
     {
